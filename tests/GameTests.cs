@@ -25,8 +25,8 @@ public class GameTests {
 	static void Tap(GameObject camera, string path) {
 		camera.SendMessage("On_TouchStart", new Gesture { pickObject = path == null ? null : GameObject.Find(path) });
 	}
-	static string Text() {
-		return ((EasyFontTextMesh)GameObject.Find("text").GetComponent(typeof(EasyFontTextMesh))).Text;
+	static string Text(string path = "text") {
+		return ((EasyFontTextMesh)GameObject.Find(path).GetComponent(typeof(EasyFontTextMesh))).Text;
 	}
 	static void Touch(string tag) {
 		GameObject.Find("Player").SendMessage("OnTriggerEnter", GameObject.Find(tag).GetComponent(typeof(Collider)));
@@ -38,7 +38,7 @@ public class GameTests {
 		Assert.Equal(new Vector3(-30, 21, 0), GameObject.Find("1").transform.position);
 		Assert.Equal(new Vector3(-16, 6, 0), GameObject.Find("7").transform.position);
 		Assert.Equal(new Vector3(296, 6, 0), GameObject.Find("40").transform.position);
-		Assert.Equal("1", ((EasyFontTextMesh)GameObject.Find("1/A_LevelText").GetComponent(typeof(EasyFontTextMesh))).Text);
+		Assert.Equal("1", Text("1/A_LevelText"));
 		Assert.Null(GameObject.Find("1/Locked"));
 		Assert.NotNull(GameObject.Find("1/Stars"));
 		Assert.Null(GameObject.Find("7/A_LevelText"));
