@@ -78,8 +78,8 @@ public class MenuCreator : MonoBehaviour {
 			if(gesture.swipe.ToString()=="Left"){ 
 				// page runs from 0 to pagecount; a swipe never moves past either end.
 				if(page != pagecount){
-					// Each page step moves the menu 88 units while the grid pages are 90 apart.
-					iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x+88,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
+					// Each page step moves the menu 90 units, the distance between grid pages.
+					iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x+90,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
 					page++;
 					// ready stays false until wait() ends, so gestures during the one-second tween
 					// are ignored.
@@ -88,7 +88,7 @@ public class MenuCreator : MonoBehaviour {
 				}
 			}else if(gesture.swipe.ToString()=="Right"){
 				if(page != 0){
-					iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x-88,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
+					iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x-90,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
 					page--;
 					ready=false;
 					StartCoroutine(	wait());
@@ -104,12 +104,12 @@ public class MenuCreator : MonoBehaviour {
 			// The arrow buttons are hidden by wait() at either end, so their taps stay within the
 			// page range.
 			if(gesture.pickObject.name =="droite"){
-				iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x+88,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
+				iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x+90,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
 				page++;
 				ready=false;
 				StartCoroutine(	wait());
 			}else if(gesture.pickObject.name =="gauche"){
-				iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x-88,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
+				iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x-90,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
 				page--;
 				ready=false;
 				StartCoroutine(	wait());

@@ -76,7 +76,7 @@ public class MenuCreator1 : MonoBehaviour {
 			if(gesture.swipe.ToString()=="Left"){ 
 				// page runs from 0 to pagecount; a swipe never moves past either end.
 				if(page != pagecount){
-					iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x+88,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
+					iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x+90,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
 					page++;
 					// ready stays false until wait() ends, so gestures during the one-second tween
 					// are ignored.
@@ -85,7 +85,7 @@ public class MenuCreator1 : MonoBehaviour {
 				}
 			}else if(gesture.swipe.ToString()=="Right"){
 				if(page != 0){
-					iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x-88,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
+					iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x-90,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
 					page--;
 					ready=false;
 					StartCoroutine(	wait());
@@ -99,12 +99,12 @@ public class MenuCreator1 : MonoBehaviour {
 	public void On_TouchStart(Gesture gesture){
 		if(gesture.pickObject !=null && ready ==true){
 			if(gesture.pickObject.name =="droite"){
-				iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x+88,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
+				iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x+90,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
 				page++;
 				ready=false;
 				StartCoroutine(	wait());
 			}else if(gesture.pickObject.name =="gauche"){
-				iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x-88,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
+				iTween.MoveTo(gameObject, iTween.Hash("x",gameObject.transform.position.x-90,"y",10,"z",0,"delay",0,"time",1,"looptype","none","easetype","EaseInOutBack"));
 				page--;
 				ready=false;
 				StartCoroutine(	wait());

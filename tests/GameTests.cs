@@ -59,19 +59,22 @@ public class GameTests {
 		Swipe(camera, SwipeDirection.Right);
 		Tap(camera, "Camera/gauche");
 		Time.Advance(0.5f);
-		Assert.Equal(88, camera.transform.position.x);
+		Assert.Equal(90, camera.transform.position.x);
 		Assert.NotNull(GameObject.Find("Camera/gauche"));
 		Assert.Null(GameObject.Find("Camera/droite"));
 		Swipe(camera, SwipeDirection.Left);
 		Time.Advance(1);
-		Assert.Equal(88, camera.transform.position.x);
+		Assert.Equal(90, camera.transform.position.x);
 		Tap(camera, "Camera/gauche");
 		Time.Advance(1);
 		Assert.Equal(0, camera.transform.position.x);
 		Assert.Null(GameObject.Find("Camera/gauche"));
 		Tap(camera, "Camera/droite");
 		Time.Advance(1);
-		Assert.Equal(88, camera.transform.position.x);
+		Assert.Equal(90, camera.transform.position.x);
+		Swipe(camera, SwipeDirection.Right);
+		Time.Advance(1);
+		Assert.Equal(0, camera.transform.position.x);
 	}
 
 	[Fact]
@@ -87,10 +90,13 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void WorldTwoMenuReadsItsStarsAndLoadsItsLevels() {
+	public void WorldTwoMenuReadsItsStarsPagesAndLoadsItsLevels() {
 		GameObject camera = Menu(2);
 		Assert.Null(GameObject.Find("1/A_LevelText"));
 		Assert.NotNull(GameObject.Find("7/A_LevelText"));
+		Swipe(camera, SwipeDirection.Left);
+		Time.Advance(1);
+		Assert.Equal(90, camera.transform.position.x);
 		Tap(camera, "7/7");
 		Assert.Equal("Nlevel7", Application.loadedLevelName);
 	}
