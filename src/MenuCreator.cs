@@ -28,7 +28,7 @@ public class MenuCreator : MonoBehaviour {
 
 	
 	}
-	public void createGridMenu(float largeurBT, float hauteurBT, float nbCol, float nbBt, float bx , float by, float page){
+	public void createGridMenu(float largeurBT, float hauteurBT, float nbCol, float nbBt, float bx , float by, float levelOffset){
 
 		int nbcol =(int)nbCol;
 		//instancie les boutons et les renomme avec la valeur courante
@@ -43,12 +43,12 @@ public class MenuCreator : MonoBehaviour {
 
 			// Level number is 1-based: i = 0 on the page with offset 10 gives level 11, which also
 			// becomes the object name.
-			float  i1 = i+1+page;
-			string name = i1.ToString();
+			float  levelNumber = i+1+levelOffset;
+			string name = levelNumber.ToString();
 			bt.name = name;
 			EasyFontTextMesh[] text  = bt.gameObject.GetComponentsInChildren<EasyFontTextMesh>();
 			EasyFontTextMesh text_level =null;
-			foreach(EasyFontTextMesh par3 in text) if (par3.gameObject.name.Contains("A_LevelText")) text_level= par3;
+			foreach(EasyFontTextMesh mesh in text) if (mesh.gameObject.name.Contains("A_LevelText")) text_level= mesh;
 			// Found by name, so it relies on no other object already being named like this level
 			// number.
 			var coffre =  GameObject.Find(name+"/Locked");
@@ -56,7 +56,7 @@ public class MenuCreator : MonoBehaviour {
 			// levelStars must hold at least as many entries as the last level number, 40 here; a
 			// level with more than zero stars shows its number and stars, otherwise only the
 			// chest.
-			if(GameManager.levelStars[(int)(i1-1)] >0){
+			if(GameManager.levelStars[(int)(levelNumber-1)] >0){
 				coffre.gameObject.SetActive(false);
 				text_level.gameObject.SetActive(true);
 			}else{
@@ -67,7 +67,7 @@ public class MenuCreator : MonoBehaviour {
 			// The tapped base is renamed to the level number so On_TouchStart can parse its name
 			// into the level to load.
 			level.name = name;
-			text_level.Text = (i1).ToString();
+			text_level.Text = levelNumber.ToString();
 		}
 	}
 

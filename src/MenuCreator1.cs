@@ -28,7 +28,7 @@ public class MenuCreator1 : MonoBehaviour {
 
 	
 	}
-	public void createGridMenu(float largeurBT, float hauteurBT, float nbCol, float nbBt, float bx , float by, float page){
+	public void createGridMenu(float largeurBT, float hauteurBT, float nbCol, float nbBt, float bx , float by, float levelOffset){
 
 		int nbcol =(int)nbCol;
 		//instancie les boutons et les renomme avec la valeur courante
@@ -43,18 +43,18 @@ public class MenuCreator1 : MonoBehaviour {
 
 			// Level number is 1-based: i = 0 on the page with offset 10 gives level 11, which also
 			// becomes the object name.
-			float  i1 = i+1+page;
-			string name = i1.ToString();
+			float  levelNumber = i+1+levelOffset;
+			string name = levelNumber.ToString();
 			bt.name =name;
 			EasyFontTextMesh[] text  = bt.gameObject.GetComponentsInChildren<EasyFontTextMesh>();
 			EasyFontTextMesh text_level =null;
-			foreach(EasyFontTextMesh par3 in text) if (par3.gameObject.name.Contains("A_LevelText")) text_level= par3;
+			foreach(EasyFontTextMesh mesh in text) if (mesh.gameObject.name.Contains("A_LevelText")) text_level= mesh;
 			//On affiche ou non le coffre fermé
 			var coffre =  GameObject.Find(name+"/Locked");
 			//On affiche ou non les stars des niveaux faits
 			var stars =   GameObject.Find(name+"/Stars");
 			// Same as MenuCreator but reads levelStars2, which must hold at least 40 entries.
-			if(GameManager.levelStars2[(int)(i1-1)] >0){
+			if(GameManager.levelStars2[(int)(levelNumber-1)] >0){
 				coffre.gameObject.SetActive(false);
 				text_level.gameObject.SetActive(true);
 			}else{
@@ -65,7 +65,7 @@ public class MenuCreator1 : MonoBehaviour {
 			// The tapped base is renamed to the level number so On_TouchStart can parse its name
 			// into the level to load.
 			level.name = name;
-			text_level.Text = (i1).ToString();
+			text_level.Text = levelNumber.ToString();
 		}
 	}
 
