@@ -38,8 +38,7 @@ public class MenuCreator : MonoBehaviour {
 			// i / nbcol is already integer division, so with 5 columns buttons 0-4 sit on row 0
 			// and 5-9 on row 1, 15 units lower.
 			float y = by - hauteurBT *  Mathf.RoundToInt(i / nbcol);
-			GameObject bt = null;
-			bt = (GameObject)(Instantiate(Resources.Load("BtContainer"), new Vector3(x,y,0), Quaternion.identity));
+			GameObject bt = (GameObject)Instantiate(Resources.Load("BtContainer"), new Vector3(x,y,0), Quaternion.identity);
 
 			// Level number is 1-based: i = 0 on the page with offset 10 gives level 11, which also
 			// becomes the object name.
@@ -116,9 +115,8 @@ public class MenuCreator : MonoBehaviour {
 			}else{
 				// Any other picked object is taken as a level button; its name must parse as an
 				// integer or int.Parse throws.
-				int  positionx = -5000;
 				Vector3 position = gameObject.transform.position;
-				position.x = positionx;
+				position.x = -5000;
 				gameObject.transform.position = position;
 				Destroy(bt_droite);
 				Destroy(bt_gauche);
