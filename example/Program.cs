@@ -49,7 +49,7 @@ public static class Program {
 			string[] words = line.Split(' ');
 			if (words[0] == "swipe") GameObject.Find("Camera")?.SendMessage("On_SwipeEnd", new Gesture { swipe = Enum.Parse<SwipeDirection>(words[1]) });
 			if (words[0] == "tap") GameObject.Find("Camera")?.SendMessage("On_TouchStart", new Gesture { pickObject = words.Length > 1 ? GameObject.Find(words[1]) : null });
-			if (words[0] == "touch") GameObject.Find("Player")?.SendMessage("OnTriggerEnter", GameObject.Find(words[1]).GetComponent(typeof(Collider)));
+			if (words[0] == "touch") GameObject.Find("Player")?.SendMessage("OnTriggerEnter", GameObject.Find(words[1]).GetComponent<Collider>());
 			if (words[0] == "wait") Time.Advance(float.Parse(words[1]));
 			if (built != Application.loadedLevelName) {
 				built = Application.loadedLevelName;
@@ -59,7 +59,7 @@ public static class Program {
 					Console.WriteLine("button " + n + " at " + GameObject.Find("" + n).transform.position + ": " + (GameObject.Find(n + "/A_LevelText") != null ? "number" : "chest"));
 			}
 			if (built == "Menu") Console.WriteLine("camera at " + GameObject.Find("Camera").transform.position + ", gauche shown: " + (GameObject.Find("Camera/gauche") != null) + ", droite shown: " + (GameObject.Find("Camera/droite") != null));
-			else Console.WriteLine("text: \"" + ((EasyFontTextMesh)GameObject.Find("text").GetComponent(typeof(EasyFontTextMesh))).Text + "\"");
+			else Console.WriteLine("text: \"" + GameObject.Find("text").GetComponent<EasyFontTextMesh>().Text + "\"");
 		}
 	}
 }

@@ -11,7 +11,7 @@ public class hit : MonoBehaviour {
 		// The interstitial is requested when the level starts so it can be ready by the time
 		// ende() or crash() displays it.
 		AdMobAndroid.requestInterstital("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-		text= (EasyFontTextMesh) GameObject.Find("text").GetComponent(typeof(EasyFontTextMesh)) ;
+		text= GameObject.Find("text").GetComponent<EasyFontTextMesh>();
 		StartCoroutine(	wait());
 		Debug.Log("crash");
 	}

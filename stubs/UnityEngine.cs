@@ -69,8 +69,8 @@ namespace UnityEngine {
 			components.Add(component);
 			return component;
 		}
-		public Component GetComponent(Type type) {
-			return components.FirstOrDefault(type.IsInstanceOfType);
+		public T GetComponent<T>() {
+			return components.OfType<T>().FirstOrDefault();
 		}
 		public T[] GetComponentsInChildren<T>() {
 			return All().SelectMany(o => o.components).OfType<T>().ToArray();

@@ -26,10 +26,10 @@ public class GameTests {
 		camera.SendMessage("On_TouchStart", new Gesture { pickObject = path == null ? null : GameObject.Find(path) });
 	}
 	static string Text(string path = "text") {
-		return ((EasyFontTextMesh)GameObject.Find(path).GetComponent(typeof(EasyFontTextMesh))).Text;
+		return GameObject.Find(path).GetComponent<EasyFontTextMesh>().Text;
 	}
 	static void Touch(string tag) {
-		GameObject.Find("Player").SendMessage("OnTriggerEnter", GameObject.Find(tag).GetComponent(typeof(Collider)));
+		GameObject.Find("Player").SendMessage("OnTriggerEnter", GameObject.Find(tag).GetComponent<Collider>());
 	}
 
 	[Fact]
